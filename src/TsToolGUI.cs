@@ -18,8 +18,8 @@ class TsToolGUI : Form {
         var hint = new Label { Text = "例：1700000000 = 2023-11-15 06:13:20", ForeColor = Color.Gray, AutoSize = true, Location = new Point(16,142) };
         var now = new Button { Text = "取当前", Location = new Point(16,176), Width = 120, Height = 28 };
         Controls.AddRange(new Control[] { banner, l1, tsBox, b1, l2, dtBox, b2, hint, now });
-        // Input that does not parse leaves the other field unchanged.
-        b1.Click += (s,e) => { long v; if (long.TryParse(tsBox.Text.Trim(), out v)) dtBox.Text = DT(v); };
+        // Input that does not parse, or lies past DateTime's range, leaves the other field unchanged.
+        b1.Click += (s,e) => { long v; if (long.TryParse(tsBox.Text.Trim(), out v)) try { dtBox.Text = DT(v); } catch (ArgumentOutOfRangeException) {} };
         b2.Click += (s,e) => { DateTime d; if (DateTime.TryParse(dtBox.Text.Trim(), out d)) tsBox.Text = TS(d).ToString(); };
         now.Click += (s,e) => { tsBox.Text = TS(DateTime.Now).ToString(); dtBox.Text = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"); };
     }

@@ -15,6 +15,8 @@ public class TsToolGUITests {
             Assert.Equal("2023-11-15 06:13:20", Box(f,1).Text);
             Box(f,0).Text = "abc"; Click(f, "→ 本地时间");
             Assert.Equal("2023-11-15 06:13:20", Box(f,1).Text);
+            Box(f,0).Text = "1700000000000"; Click(f, "→ 本地时间");
+            Assert.Equal("2023-11-15 06:13:20", Box(f,1).Text);
         }
     }
     [Fact] public void ToUnix() {
