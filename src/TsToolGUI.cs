@@ -21,7 +21,7 @@ class TsToolGUI : Form {
         // Input that does not parse, or lies past DateTime's range, leaves the other field unchanged.
         b1.Click += (s,e) => { long v; if (long.TryParse(tsBox.Text.Trim(), out v)) try { dtBox.Text = DT(v); } catch (ArgumentOutOfRangeException) {} };
         b2.Click += (s,e) => { DateTime d; if (DateTime.TryParse(dtBox.Text.Trim(), out d)) tsBox.Text = TS(d).ToString(); };
-        now.Click += (s,e) => { tsBox.Text = TS(DateTime.Now).ToString(); dtBox.Text = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"); };
+        now.Click += (s,e) => { var t = DateTime.Now; tsBox.Text = TS(t).ToString(); dtBox.Text = t.ToString("yyyy-MM-dd HH:mm:ss"); };
     }
     /// <summary>
     /// The cast truncates toward zero, so fractional seconds are dropped; 1.9 s past the epoch
